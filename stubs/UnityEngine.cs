@@ -41,7 +41,7 @@ namespace UnityEngine
 		/// <summary>The components of type T on active objects of the loaded scene.</summary>
 		public static T[] FindObjectsOfType<T> () where T : Component
 		{
-			return Engine.Live ().Select (g => g.GetComponent<T> ()).Where (c => c != null).ToArray ();
+			return Engine.Live ().SelectMany (g => g.components.OfType<T> ()).ToArray ();
 		}
 	}
 
@@ -141,7 +141,7 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		public Animation animation { get { return GetComponent<Animation> (); } }
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }

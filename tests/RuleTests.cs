@@ -6,13 +6,13 @@ using Xunit;
 /// <summary>The rules the jobs rest on: progress keys and the gates that read them, hits, the clock, sitting birds and pause.</summary>
 public class RuleTests {
 
-	public static IEnumerable<object[]> BirdsAndLevels () {
+	public static IEnumerable<object[]> BirdsAndLevels (int firstLevel) {
 		for (int bird = 1; bird <= 4; bird++)
-			for (int level = 1; level <= 6; level++)
+			for (int level = firstLevel; level <= 6; level++)
 				yield return new object[] { bird, level };
 	}
 
-	[Theory, MemberData (nameof (BirdsAndLevels))]
+	[Theory, MemberData (nameof (BirdsAndLevels), 1)]
 	public void AWinSavesTheLevelAndAfterLevelSixTheBird (int bird, int level) {
 		Play.ToLevel (bird, level);
 		Assert.Equal (level, LevelOnClick.currentLevelNo);
@@ -22,10 +22,8 @@ public class RuleTests {
 		Assert.Equal (level == 6 ? 1 : 0, PlayerPrefs.GetInt ("M" + bird));
 	}
 
-	[Theory, MemberData (nameof (BirdsAndLevels))]
+	[Theory, MemberData (nameof (BirdsAndLevels), 2)]
 	public void ALevelOpensOnlyOnceTheOneBeforeIsWon (int bird, int level) {
-		if (level == 1)
-			return;
 		Play.ToPopup (bird);
 		PlayerPrefs.SetInt ("M" + bird + "_Level" + level, 1);
 		Play.Do ("wait 1.1", "click " + Play.LevelButtons [level], "wait 0.1");
