@@ -36,7 +36,7 @@ namespace UnityEngine
 				Engine.destroys.Add (new KeyValuePair<Object, double> (obj, Engine.clock + t));
 		}
 
-		public static void DontDestroyOnLoad (Object obj) { Engine.Root (obj).keep = true; }
+		public static void DontDestroyOnLoad (Object obj) { Engine.GameObjectOf (obj).transform.root.gameObject.keep = true; }
 
 		/// <summary>The components of type T on active objects of the loaded scene.</summary>
 		public static T[] FindObjectsOfType<T> () where T : Component
@@ -93,13 +93,11 @@ namespace UnityEngine
 			return component;
 		}
 
-		void Attach (Component component)
+		internal void Attach (Component component)
 		{
 			component.gameObject = this;
 			components.Add (component);
 		}
-
-		internal void AttachCopy (Component component) { Attach (component); }
 
 		public T GetComponent<T> () where T : Component
 		{
@@ -206,7 +204,7 @@ namespace UnityEngine
 		internal void Step ()
 		{
 			lastFrame = Engine.frame;
-			if (done || Engine.clock < until - 1e-6 || (waitFor != null && !waitFor.done))
+			if (done || !Engine.Due (until) || (waitFor != null && !waitFor.done))
 				return;
 			waitFor = null;
 			try {
@@ -449,10 +447,13 @@ namespace UnityEngine
 			return objects.Where (g => g.inScene && g.activeInHierarchy).ToList ();
 		}
 
-		internal static GameObject Root (Object obj)
+		internal static GameObject GameObjectOf (Object obj)
 		{
-			return (obj is Component ? ((Component)obj).gameObject : (GameObject)obj).transform.root.gameObject;
+			return obj is Component ? ((Component)obj).gameObject : (GameObject)obj;
 		}
+
+		/// <summary>Whether a moment on the scaled clock has come.</summary>
+		internal static bool Due (double moment) { return moment <= clock + 1e-6; }
 
 		internal static IEnumerable<GameObject> Tree (GameObject g)
 		{
@@ -520,7 +521,7 @@ namespace UnityEngine
 				if (b.started && b.enabled && Alive (b))
 					Call (b, "Update");
 			foreach (Invocation i in invokes.ToList ()) {
-				if (i.due > clock + 1e-6 || !invokes.Contains (i))
+				if (!Due (i.due) || !invokes.Contains (i))
 					continue;
 				if (i.rate < 0)
 					invokes.Remove (i);
@@ -540,7 +541,7 @@ namespace UnityEngine
 				if (b.enabled && Alive (b) && Method (b.GetType (), "OnRenderImage") != null)
 					Call (b, "OnRenderImage", source, screen);
 			foreach (KeyValuePair<Object, double> d in destroys.ToList ()) {
-				if (d.Value <= clock + 1e-6) {
+				if (Due (d.Value)) {
 					destroys.Remove (d);
 					DestroyNow (d.Key);
 				}
@@ -575,7 +576,7 @@ namespace UnityEngine
 		internal static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
 		{
 			Dictionary<Object, Object> copies = new Dictionary<Object, Object> ();
-			GameObject source = original is Component ? ((Component)original).gameObject : (GameObject)original;
+			GameObject source = GameObjectOf (original);
 			GameObject copy = CopyTree (source, null, copies);
 			foreach (KeyValuePair<Object, Object> pair in copies.Where (p => p.Key is Component && !(p.Key is Transform)))
 				CopyFields ((Component)pair.Key, (Component)pair.Value, copies);
@@ -598,7 +599,7 @@ namespace UnityEngine
 			copies [source.transform] = copy.transform;
 			foreach (Component c in source.components.Skip (1)) {
 				Component component = (Component)Activator.CreateInstance (c.GetType ());
-				copy.AttachCopy (component);
+				copy.Attach (component);
 				copies [c] = component;
 			}
 			foreach (Transform child in source.transform)
