@@ -86,13 +86,13 @@ public static class Program {
 			return;
 		}
 		AS_BulletHiter target = bird.transform.Find (part).GetComponent<AS_BulletHiter> ();
+		Vector3 point = target.transform.position;
 		GameObject shot = new GameObject ("Bullet");
 		shot.transform.position = GameObject.FindGameObjectWithTag ("Gun").transform.position;
-		shot.transform.LookAt (target.transform.position);
+		shot.transform.LookAt (point);
 		AS_Bullet bullet = shot.AddComponent<AS_Bullet> ();
 		bullet.Damage = 100;
 		bullet.HitForce = 10;
-		Vector3 point = target.transform.position;
 		AS_ActionPreset preset = Object.FindObjectsOfType<AS_ActionPreset> ().First ();
 		preset.Shoot (shot);
 		preset.FirstDetected (bullet, target, point);

@@ -444,7 +444,7 @@ namespace UnityEngine
 
 		internal static IEnumerable<GameObject> Live ()
 		{
-			return objects.Where (g => g.inScene && g.activeInHierarchy).ToList ();
+			return objects.Where (g => g.inScene && g.activeInHierarchy);
 		}
 
 		internal static GameObject GameObjectOf (Object obj)
@@ -538,7 +538,7 @@ namespace UnityEngine
 					}
 			RenderTexture source = new RenderTexture ("frame " + frame), screen = new RenderTexture ("screen");
 			foreach (MonoBehaviour b in behaviours)
-				if (b.enabled && Alive (b) && Method (b.GetType (), "OnRenderImage") != null)
+				if (b.enabled && Alive (b))
 					Call (b, "OnRenderImage", source, screen);
 			foreach (KeyValuePair<Object, double> d in destroys.ToList ()) {
 				if (Due (d.Value)) {
