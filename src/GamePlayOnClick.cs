@@ -94,7 +94,9 @@ public class GamePlayOnClick : MonoBehaviour {
 			pauseAnim.SetBool ("isPause", true);
 			gameAnim.SetBool ("isClick", true);
 			// timeScale drops to 0 only after 1.2 s, so the pause panel animation can play first.
-			StartCoroutine (GameController.StopGame (0, 1.2f));
+			// It runs on LevelController, beside a win's or loss's stop, so resume, replay and menu
+			// cancel any of them.
+			lvlControll.StartCoroutine (GameController.StopGame (0, 1.2f));
 
 		
 		}
@@ -103,6 +105,7 @@ public class GamePlayOnClick : MonoBehaviour {
 			isPaused = false;
 			// Time resumes at once. Player input and the gun view are turned back on to match the
 			// pause branch.
+			lvlControll.StopAllCoroutines ();
 			Time.timeScale = 1;
             playerObj.GetComponent<FPSInputController>().enabled = true;
 			lvlControll.gunView.SetActive (true);
@@ -118,6 +121,7 @@ public class GamePlayOnClick : MonoBehaviour {
 			LevelController.isGameOver = false;
 			// timeScale must be 1 before the delayed reload. WaitForSeconds would never finish at
 			// scale 0.
+			lvlControll.StopAllCoroutines ();
 			Time.timeScale = 1;
 			pauseAnim.SetBool ("isPause", false);
 	
@@ -131,6 +135,7 @@ public class GamePlayOnClick : MonoBehaviour {
 			isPaused = false;
 			// timeScale is restored first for the same reason: the delayed LoadScene waits in
 			// scaled time.
+			lvlControll.StopAllCoroutines ();
 			Time.timeScale = 1;
 			pauseAnim.SetBool ("isPause", false);
 		

@@ -172,6 +172,8 @@ namespace UnityEngine
 			return StartCoroutine ((IEnumerator)Engine.Call (this, methodName));
 		}
 
+		public void StopAllCoroutines () { coroutines.Clear (); }
+
 		public void Invoke (string methodName, float time) { InvokeRepeating (methodName, time, -1); }
 
 		public void InvokeRepeating (string methodName, float time, float repeatRate)

@@ -178,6 +178,11 @@ public class JobTests {
 		Assert.Equal (1, Time.timeScale);
 		Play.Do ("wait 2.1");
 		Assert.Equal (0, Time.timeScale);
+		Play.ToLevel (1, 1);
+		Play.Shoot ("head", 2);
+		Play.Do ("wait 11.3", "click btn_menu", "wait 1.1");
+		Assert.Equal ("Main Menu", Application.loadedLevelName);
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
@@ -191,11 +196,17 @@ public class JobTests {
 		Assert.Equal (0, PlayerPrefs.GetInt ("M1_Level1"));
 		Play.Do ("wait 1.1");
 		Assert.Equal (0, Time.timeScale);
+		Play.ToLevel (1, 1);
+		Play.Do ("wait 20.5", "click btn_replay", "wait 1.6");
+		Assert.Equal ("0:19", Play.Label ("timeLabel"));
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
 	public void InGameButtonsPauseResumeReplayGoOnAndLeave () {
 		Play.ToLevel (1, 1);
+		Play.Do ("click btn_pause", "wait 0.5", "click btn_resume", "wait 1");
+		Assert.Equal (1, Time.timeScale);
 		Play.Do ("click btn_pause", "wait 0.1");
 		Assert.True (AudioListener.pause);
 		Assert.True (Play.Bool ("pausePanal", "isPause"));
