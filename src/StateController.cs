@@ -12,6 +12,8 @@ public class StateController : MonoBehaviour {
 	GameObject gameController;
 	MoveAIRandom moveRand;
 	BackToGround bckToGround;
+	// Set while StartFlight or EndFlight waits, so that Update starts only one at a time.
+	bool isWaiting;
 
 	void Start () {
 	
@@ -27,9 +29,11 @@ public class StateController : MonoBehaviour {
 
 	void Update () 
 	{
-		if (isGrounded) {
+		if (isGrounded && !isWaiting) {
+			isWaiting = true;
 			StartCoroutine("StartFlight");
-		} else if (isFlying) {
+		} else if (isFlying && !isWaiting) {
+			isWaiting = true;
 			StartCoroutine("EndFlight");
 		}
 	}
@@ -56,9 +60,10 @@ public class StateController : MonoBehaviour {
 			GetComponent<BackToGround> ().enabled = false;
 		}
 
-		// The flags change only after the wait, so Update keeps choosing this branch until then.
+		// The flags change only after the wait, and Update starts nothing while it lasts.
 		isFlying = true;
 		isGrounded = false;
+		isWaiting = false;
 	}
 
 	IEnumerator EndFlight () {
@@ -78,5 +83,6 @@ public class StateController : MonoBehaviour {
 
 		isFlying = false;
 		isGrounded = true;
+		isWaiting = false;
 	}
 }

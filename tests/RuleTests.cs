@@ -90,6 +90,8 @@ public class RuleTests {
 	public void ASittingBirdTakesOffAfterTheWaitAndLandsOnASitPoint () {
 		Play.ToLevel (1, 6);
 		GameController game = Play.Find ("GameController").GetComponent<GameController> ();
+		// The glide back and the landing end before the next wait does.
+		game.minTime = game.maxTime = 3;
 		Status bird = Play.Find ("SitCrow0(Clone)").GetComponent<Status> ();
 		Vector3 seat = bird.transform.position;
 		Play.Do ("wait 4.8");
@@ -111,6 +113,24 @@ public class RuleTests {
 		Assert.True (idle);
 		Play.Do ("wait 1.1");
 		Assert.True (bird.GetComponent<MoveAIRandom> ().enabled);
+	}
+
+	[Fact]
+	public void ASittingBirdTakesOffOnlyAsAWaitEnds () {
+		Play.ToLevel (1, 6);
+		GameController game = Play.Find ("GameController").GetComponent<GameController> ();
+		// The glide back and the landing outlast the next wait, so that flight is sat out.
+		game.minTime = game.maxTime = 4.5f;
+		Animation bird = Play.Find ("SitCrow0(Clone)").animation;
+		List<int> takeOffs = new List<int> ();
+		bool flying = false;
+		for (int frame = 1; frame <= 30 * 40; frame++) {
+			Play.Do ("wait 0.03");
+			if (bird.IsPlaying ("fly") && !flying)
+				takeOffs.Add (frame / 30);
+			flying = bird.IsPlaying ("fly");
+		}
+		Assert.Equal (new [] { 5, 35 }, takeOffs);
 	}
 
 	[Fact]
