@@ -3,6 +3,7 @@ using UnityEngine;
 public class BackSoundManager : MonoBehaviour {
 
 	public AudioClip btnSound;
+	AudioSource ow;
 
 	#region Sound
 	public void ButtnSound()
@@ -10,7 +11,9 @@ public class BackSoundManager : MonoBehaviour {
 		// "Sound" 0 means on, which is also the default when the key is missing.
 		if(PlayerPrefs.GetInt("Sound")==0)
 		{
-			AudioSource ow = gameObject.AddComponent<AudioSource>();
+			// One source, added at the first click, plays every click's sound.
+			if(ow == null)
+				ow = gameObject.AddComponent<AudioSource>();
 			ow.PlayOneShot(btnSound);
 		}
 	}

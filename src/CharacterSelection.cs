@@ -29,6 +29,7 @@ public class CharacterSelection : MonoBehaviour {
 	public GameObject pointB;
 	public GameObject[] points;
 	public UILabel birdName;
+	AudioSource btnAudio;
 
 	public GameObject lock2;
 	public GameObject lock3;
@@ -60,11 +61,13 @@ public class CharacterSelection : MonoBehaviour {
 	public void ButtonSound(){
 
 		SoundControll soundObj = GetComponent<SoundControll> ();
-		AudioSource audio = gameObject.AddComponent <AudioSource>();
+		// One source, added at the first click, plays every click's sound.
+		if (btnAudio == null)
+			btnAudio = gameObject.AddComponent <AudioSource>();
 
 		// A "Sound" value of 0 means sound is on. A missing key also reads as 0.
 		if (PlayerPrefs.GetInt ("Sound") == 0) {
-			audio.PlayOneShot (soundObj.btnSound);
+			btnAudio.PlayOneShot (soundObj.btnSound);
 		}
 	}
 

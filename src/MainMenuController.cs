@@ -17,6 +17,7 @@ public class MainMenuController : MonoBehaviour {
 	#region PrivateVariables
 
 	bool isplaying ;
+	AudioSource ow;
 	#endregion
 
 	void Start () {
@@ -71,7 +72,9 @@ public class MainMenuController : MonoBehaviour {
 		{
 			if(PlayerPrefs.GetInt("Sound")==0)
 			{
-				AudioSource ow = gameObject.AddComponent<AudioSource>();
+				// One source, added at the first click, plays every click's sound.
+				if(ow == null)
+					ow = gameObject.AddComponent<AudioSource>();
 				ow.PlayOneShot(btnSound);
 			}
 		}
