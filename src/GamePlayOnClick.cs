@@ -17,8 +17,6 @@ public class GamePlayOnClick : MonoBehaviour {
 
     HeyzapAdding heyzObj;
 
-    static System.Action<UnityEngine.Advertisements.ShowResult> bj;
-
 	// Use this for initialization
 	void Start () {
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Holds an animal's health. Once hp is zero or below, further damage is ignored, so Dead runs once
@@ -13,7 +12,6 @@ public class Status : MonoBehaviour{
 	GameObject animaleHObj;
 	Vector3 velositydamage;
 	AS_RagdollReplace ragdollReplace;
-	static Dictionary<string,int> bl;
 	
 	void Start (){
 	
