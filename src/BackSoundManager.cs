@@ -3,7 +3,7 @@ using UnityEngine;
 public class BackSoundManager : MonoBehaviour {
 
 	public AudioClip btnSound;
-	AudioSource ow;
+	AudioSource btnAudio;
 
 	#region Sound
 	public void ButtnSound()
@@ -12,9 +12,9 @@ public class BackSoundManager : MonoBehaviour {
 		if(PlayerPrefs.GetInt("Sound")==0)
 		{
 			// One source, added at the first click, plays every click's sound.
-			if(ow == null)
-				ow = gameObject.AddComponent<AudioSource>();
-			ow.PlayOneShot(btnSound);
+			if(btnAudio == null)
+				btnAudio = gameObject.AddComponent<AudioSource>();
+			btnAudio.PlayOneShot(btnSound);
 		}
 	}
 	#endregion

@@ -17,7 +17,7 @@ public class MainMenuController : MonoBehaviour {
 	#region PrivateVariables
 
 	bool isplaying ;
-	AudioSource ow;
+	AudioSource btnAudio;
 	#endregion
 
 	void Start () {
@@ -73,9 +73,9 @@ public class MainMenuController : MonoBehaviour {
 			if(PlayerPrefs.GetInt("Sound")==0)
 			{
 				// One source, added at the first click, plays every click's sound.
-				if(ow == null)
-					ow = gameObject.AddComponent<AudioSource>();
-				ow.PlayOneShot(btnSound);
+				if(btnAudio == null)
+					btnAudio = gameObject.AddComponent<AudioSource>();
+				btnAudio.PlayOneShot(btnSound);
 			}
 		}
 		#endregion
