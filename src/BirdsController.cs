@@ -41,7 +41,6 @@ public class BirdsController : MonoBehaviour {
 	public Transform prefabSitEagle3;
 
 
-	private GameObject clone;
 
 
 
@@ -64,10 +63,10 @@ public class BirdsController : MonoBehaviour {
 
 		case CharacterSelection.CurrentFocus.crow: 
 		{
-			clone = Instantiate (prefabSitCrow0, postion1, transform.rotation)as GameObject;
-			clone = Instantiate (prefabSitCrow1, postion2, transform.rotation)as GameObject;
-			clone = Instantiate (prefabSitCrow2, postion3, transform.rotation)as GameObject;
-			clone = Instantiate (prefabSitCrow3, postion4, transform.rotation)as GameObject;
+			Instantiate (prefabSitCrow0, postion1, transform.rotation);
+			Instantiate (prefabSitCrow1, postion2, transform.rotation);
+			Instantiate (prefabSitCrow2, postion3, transform.rotation);
+			Instantiate (prefabSitCrow3, postion4, transform.rotation);
 
 
 			// The loop runs from 1 to numBirds inclusive, so it makes exactly numBirds copies.
@@ -77,13 +76,13 @@ public class BirdsController : MonoBehaviour {
 				// 140..283. Height is always 30.
 				Vector3 normalPosttion = new Vector3 (Random.Range (140, 284), 30, Random.Range (315, 215));
 
-				clone = Instantiate (prefabCrow, normalPosttion, transform.rotation)as GameObject;
+				Instantiate (prefabCrow, normalPosttion, transform.rotation);
 			}
 
 			// RandBird copies use a narrower x band, 160..239, than the plain flying birds.
 			for (i = 1; i <= numTotal; i++) {
 				Vector3 dynamicPosttion = new Vector3 (Random.Range (160, 240), 30, Random.Range (315, 215));
-				clone = Instantiate (prefabRandBirdCrow, dynamicPosttion, transform.rotation)as GameObject;
+				Instantiate (prefabRandBirdCrow, dynamicPosttion, transform.rotation);
 
 			}
 
@@ -95,19 +94,19 @@ public class BirdsController : MonoBehaviour {
 		case CharacterSelection.CurrentFocus.duck: 
 		{
 
-			clone = Instantiate (prefabSitDuck0, postion1, transform.rotation)as GameObject;
-			clone = Instantiate (prefabSitDuck1, postion2, transform.rotation)as GameObject;
-			clone = Instantiate (prefabSitDuck2, postion3, transform.rotation)as GameObject;
-			clone = Instantiate (prefabSitDuck3, postion4, transform.rotation)as GameObject;
+			Instantiate (prefabSitDuck0, postion1, transform.rotation);
+			Instantiate (prefabSitDuck1, postion2, transform.rotation);
+			Instantiate (prefabSitDuck2, postion3, transform.rotation);
+			Instantiate (prefabSitDuck3, postion4, transform.rotation);
 
 			for (n = 1; n <= numBirds; n++) {
 				Vector3 normalPosttion = new Vector3 (Random.Range (140, 284), 30, Random.Range (315, 215));
-				clone = Instantiate (prefabDuck, normalPosttion, transform.rotation)as GameObject;
+				Instantiate (prefabDuck, normalPosttion, transform.rotation);
 			}
 
 			for (i = 1; i <= numTotal; i++) {
 				Vector3 dynamicPosttion = new Vector3 (Random.Range (160, 240), 30, Random.Range (315, 215));
-				clone = Instantiate (prefabRandBirdDuck, dynamicPosttion, transform.rotation)as GameObject;
+				Instantiate (prefabRandBirdDuck, dynamicPosttion, transform.rotation);
 			}
 				
 		}
@@ -116,19 +115,19 @@ public class BirdsController : MonoBehaviour {
 		case CharacterSelection.CurrentFocus.segull: 
 		{
 
-			clone = Instantiate (prefabSitSegul0, postion1, transform.rotation)as GameObject;
-			clone = Instantiate (prefabSitSegul1, postion2, transform.rotation)as GameObject;
-			clone = Instantiate (prefabSitSegul2, postion3, transform.rotation)as GameObject;
-			clone = Instantiate (prefabSitSegul3, postion4, transform.rotation)as GameObject;
+			Instantiate (prefabSitSegul0, postion1, transform.rotation);
+			Instantiate (prefabSitSegul1, postion2, transform.rotation);
+			Instantiate (prefabSitSegul2, postion3, transform.rotation);
+			Instantiate (prefabSitSegul3, postion4, transform.rotation);
 
 			for (n = 1; n <= numBirds; n++) {
 				Vector3 normalPosttion = new Vector3 (Random.Range (140, 284), 30, Random.Range (315, 215));
-				clone = Instantiate (prefabSegul, normalPosttion, transform.rotation)as GameObject;
+				Instantiate (prefabSegul, normalPosttion, transform.rotation);
 			}
 
 			for (i = 1; i <= numTotal; i++) {
 				Vector3 dynamicPosttion = new Vector3 (Random.Range (160, 240), 30, Random.Range (315, 215));
-				clone = Instantiate (prefabRandBirdSegul, dynamicPosttion, transform.rotation)as GameObject;
+				Instantiate (prefabRandBirdSegul, dynamicPosttion, transform.rotation);
 			}
 
 		}
@@ -137,19 +136,19 @@ public class BirdsController : MonoBehaviour {
 		case CharacterSelection.CurrentFocus.eagle: 
 		{
 
-			clone = Instantiate (prefabSitEagle0, postion1, transform.rotation)as GameObject;
-			clone = Instantiate (prefabSitEagle1, postion2, transform.rotation)as GameObject;
-			clone = Instantiate (prefabSitEagle2, postion3, transform.rotation)as GameObject;
-			clone = Instantiate (prefabSitEagle3, postion4, transform.rotation)as GameObject;
+			Instantiate (prefabSitEagle0, postion1, transform.rotation);
+			Instantiate (prefabSitEagle1, postion2, transform.rotation);
+			Instantiate (prefabSitEagle2, postion3, transform.rotation);
+			Instantiate (prefabSitEagle3, postion4, transform.rotation);
 
 			for (n = 1; n <= numBirds; n++) {
 				Vector3 normalPosttion = new Vector3 (Random.Range (140, 284), 30, Random.Range (315, 215));
-				clone = Instantiate (prefabEagle, normalPosttion, transform.rotation)as GameObject;
+				Instantiate (prefabEagle, normalPosttion, transform.rotation);
 			}
 
 			for (i = 1; i <= numTotal; i++) {
 				Vector3 dynamicPosttion = new Vector3 (Random.Range (160, 240), 30, Random.Range (315, 215));
-				clone = Instantiate (prefabRandBirdEagle, dynamicPosttion, transform.rotation)as GameObject;
+				Instantiate (prefabRandBirdEagle, dynamicPosttion, transform.rotation);
 			}
 
 		}
