@@ -82,18 +82,18 @@ public class Status : MonoBehaviour{
 				DeathGround ();
 			else
 				DeathAir ();
-			if(this.GetComponent("MoveAIRandom") as MoveAIRandom != null )
+			if(this.GetComponent("MoveAIRandom") != null )
 				Destroy (this.GetComponent("MoveAIRandom"));
-			if(this.GetComponent("BackToGround") as BackToGround != null )	
+			if(this.GetComponent("BackToGround") != null )	
 				Destroy (this.GetComponent("BackToGround"));
-			if(this.GetComponent("StateController") as StateController != null )	
+			if(this.GetComponent("StateController") != null )	
 				Destroy (this.GetComponent("StateController"));
 			Rigidbody r = this.gameObject.AddComponent<Rigidbody>();
 			r.useGravity = true;
 		}else if(this.gameObject.tag == "flying"){
-			if(this.GetComponent("MoveAIRandom") as MoveAIRandom != null )
+			if(this.GetComponent("MoveAIRandom") != null )
 				Destroy (this.GetComponent("MoveAIRandom"));
-			if(this.GetComponent("MoveAI") as MoveAI != null )
+			if(this.GetComponent("MoveAI") != null )
 				Destroy (this.GetComponent("MoveAI"));
 			Rigidbody r = this.gameObject.AddComponent<Rigidbody>();
 			r.useGravity =true;
