@@ -273,7 +273,6 @@ public class CharSelectionOnClick : MonoBehaviour {
 
 	void DisplayBirdTitle(){
 
-		SoundControll soundObj = control.GetComponent<SoundControll> ();
 		CharacterSelection charSelection = control.gameObject.GetComponent<CharacterSelection> ();
 	
 		switch (CharacterSelection.currentFocus) {

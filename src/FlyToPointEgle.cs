@@ -17,7 +17,6 @@ public class FlyToPointEgle : MonoBehaviour {
 		
 		CharacterSelection charSelection = control.gameObject.GetComponent<CharacterSelection> ();
 		
-		float distance = Vector3.Distance(charSelection.pointB.transform.position, transform.position);
 		// As in FlyToPoint, every frame starts another 3-second lerp toward pointB from the
 		// current position. Here the "flyNormal" clip plays.
 		StartCoroutine(MoveObject(this.transform,transform.position,charSelection.pointB.transform.position,3));

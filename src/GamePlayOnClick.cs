@@ -65,7 +65,6 @@ public class GamePlayOnClick : MonoBehaviour {
         BackSoundManager backObj = control.GetComponent<BackSoundManager> ();
 		backObj.ButtnSound ();
 		LevelController lvlControll = control.GetComponent<LevelController> ();
-		GameController gameControll = control.GetComponent<GameController> ();
 		pauseAnim = lvlControll.pausePanal.GetComponent<Animator> ();
 		gameAnim = lvlControll.gamePanal.GetComponent<Animator> ();
 		faildAnim = lvlControll.faildPanal.GetComponent<Animator> ();
