@@ -12,7 +12,6 @@ public class LockCharactors : MonoBehaviour {
 	void Start () {
         control = GameObject.FindGameObjectWithTag ("controllbird");
 
-        CharacterSelection crowDeterminar = control.GetComponent<CharacterSelection>();
 	    
         InvokeRepeating ("LockCheck", 1f, 0.2f);
 	}
@@ -24,32 +23,32 @@ public class LockCharactors : MonoBehaviour {
 	}
 
     void LockCheck(){
-        CharacterSelection crowDeterminar = control.GetComponent<CharacterSelection>();
+        CharacterSelection charDeterminer = control.GetComponent<CharacterSelection>();
 
         // The crow is never locked. Duck needs "M1", segull "M2" and eagle "M3"; a key that was
         // never saved reads as 0 and so counts as locked.
         switch(CharacterSelection.currentFocus){
-	                    case CharacterSelection.CurrentFocus.crow : crowDeterminar.lockSprite.SetActive(false);
+	                    case CharacterSelection.CurrentFocus.crow : charDeterminer.lockSprite.SetActive(false);
 	                    break;
 	                    case CharacterSelection.CurrentFocus.duck : 
 	                    if(PlayerPrefs.GetInt("M1")==0){
-	                    crowDeterminar.lockSprite.SetActive(true);
+	                    charDeterminer.lockSprite.SetActive(true);
 	                    } else {
-	                    	crowDeterminar.lockSprite.SetActive(false);
+	                    	charDeterminer.lockSprite.SetActive(false);
 	                    }
 	                    break;
 	                    case CharacterSelection.CurrentFocus.segull :
 	                    if(PlayerPrefs.GetInt("M2")==0){
-	                    crowDeterminar.lockSprite.SetActive(true);
+	                    charDeterminer.lockSprite.SetActive(true);
 	                    } else {
-	                    	crowDeterminar.lockSprite.SetActive(false);
+	                    	charDeterminer.lockSprite.SetActive(false);
 	                    }
 	                    break;
 	                    case CharacterSelection.CurrentFocus.eagle :
 	                    if(PlayerPrefs.GetInt("M3")==0){
-	                    crowDeterminar.lockSprite.SetActive(true);
+	                    charDeterminer.lockSprite.SetActive(true);
 	                    } else {
-	                    	crowDeterminar.lockSprite.SetActive(false);
+	                    	charDeterminer.lockSprite.SetActive(false);
 	                    }
 	                    break;
                 }
