@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-/// <summary>One test for each job in the design's list, played from the start.</summary>
+/// <summary>One test for each job of the game, played from the start.</summary>
 public class JobTests {
 
 	[Fact]
